@@ -1,0 +1,83 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Windows.Forms;
+using Microsoft.VisualBasic.CompilerServices;
+
+namespace Penny_Helper
+{
+    internal static class start
+    {
+        private const string nonprofitname = "pennyhelper-n-3-1_20";
+
+        private static object filelocation = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\temp";
+
+        [STAThread]
+        public static void Main()
+        {
+            try
+            {
+                if (Process.GetProcessesByName(Process.GetCurrentProcess().ProcessName).Length == 1)
+                {
+                    var conn = CheckForInternetConnection();
+                    if (conn)
+                    {
+                        InstallNewestInstaller();
+                    }
+                    else
+                    {
+                        Microsoft.VisualBasic.Interaction.MsgBox("Penny Helper Software Error Report : No Network Connection", Microsoft.VisualBasic.MsgBoxStyle.Exclamation, "Pennyhelper Pre Install Manager");
+                    }
+                }
+                else
+                {
+                    Microsoft.VisualBasic.Interaction.MsgBox("Penny Helper Software Error Report : More than one open instance of application is not permitted", Microsoft.VisualBasic.MsgBoxStyle.Exclamation, "Pennyhelper Pre Install Manager");
+                }
+            }
+            catch(Exception ex)
+            {
+                Microsoft.VisualBasic.Interaction.MsgBox(ex.Message, Microsoft.VisualBasic.MsgBoxStyle.Exclamation, "Pennyhelper Pre Install Manager");
+            }
+        }
+
+        public static bool CheckForInternetConnection()
+        {
+            try
+            {
+                using (var client = new WebClient())
+                using (client.OpenRead("http://www.google.com"))
+                    return true;
+            }
+            catch
+            {
+                return false;
+            }
+        }
+
+        public static void InstallNewestInstaller()
+        {
+            //Initialize the Tls Security
+            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
+
+            WebClient wc = new WebClient();
+            StreamReader sr = new StreamReader(wc.OpenRead("https://updates.example/installer/master"));
+            //read the path of the Master file which is the newest pennyhelper installer
+            string server = sr.ReadLine();
+            string filelocation = Conversions.ToString(start.filelocation);
+            string filename = "Penny.Helper.Installer.exe";
+            string nonprofitname = start.nonprofitname;
+            //Create a object with the current values
+            Installer installer = new Installer(ref server, ref filelocation, ref filename, ref nonprofitname );
+
+            start.filelocation = filelocation;
+            //Close the reader and webclient 
+            sr.Close();
+            wc = null;
+            //Start Main Installation Process
+            installer.CheckExists();
+            installer.DownloadFile();
+            installer.RunFile();
+        }
+    }
+}
