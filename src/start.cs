@@ -46,7 +46,7 @@ namespace Penny_Helper
             try
             {
                 using (var client = new WebClient())
-                using (client.OpenRead("http://www.google.com"))
+                using (client.OpenRead(My.MySettings.Default.ConnectionUrl))
                     return true;
             }
             catch
@@ -61,7 +61,7 @@ namespace Penny_Helper
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
 
             WebClient wc = new WebClient();
-            StreamReader sr = new StreamReader(wc.OpenRead("https://updates.example/installer/master"));
+            StreamReader sr = new StreamReader(wc.OpenRead(My.MySettings.Default.MasterUrl));
             //read the path of the Master file which is the newest pennyhelper installer
             string server = sr.ReadLine();
             string filelocation = Conversions.ToString(start.filelocation);

@@ -18,5 +18,13 @@ namespace Penny_Helper.My
         }
 
         public static MySettings Default => defaultInstance;
+
+        [ApplicationScopedSetting]
+        [DefaultSettingValue("http://www.google.com")]
+        public string ConnectionUrl => Conversions.ToString(this["ConnectionUrl"]);
+
+        [ApplicationScopedSetting]
+        [DefaultSettingValue("https://updates.example/installer/master")]
+        public string MasterUrl => Conversions.ToString(this["MasterUrl"]);
     }
 }
