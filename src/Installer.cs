@@ -22,14 +22,14 @@ namespace Penny_Helper
 
         public void DownloadFile()
         {
-            WebClient wc = new WebClient();
-            wc.DownloadFile(server, filelocation+"\\"+filename);
+            using (WebClient wc = new WebClient())
+                wc.DownloadFile(server, filelocation+"\\"+filename);
         }
 
         public void RunFile()
         {
             ProcessStartInfo info = new ProcessStartInfo();
-            Process updateProcess = new Process();
+            Process updateProcess;
 
             info.UseShellExecute = true;
             info.FileName = filename;
@@ -39,7 +39,8 @@ namespace Penny_Helper
             info.Arguments = nonprofitname;
             info.WorkingDirectory = filelocation;
 
-            Process.Start(info).WaitForExit();
+            using (updateProcess = Process.Start(info))
+                updateProcess.WaitForExit();
         }
 
         public void CheckExists()

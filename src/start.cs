@@ -73,7 +73,7 @@ namespace Penny_Helper
             start.filelocation = filelocation;
             //Close the reader and webclient 
             sr.Close();
-            wc = null;
+            wc.Dispose();
             //Start Main Installation Process
             installer.CheckExists();
             installer.DownloadFile();
