@@ -11,7 +11,7 @@ namespace Penny_Helper
     {
         private const string nonprofitname = "pennyhelper-n-3-1_20";
 
-        private static object filelocation = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\temp";
+        private static string filelocation = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\temp";
 
         [STAThread]
         public static void Main()
@@ -64,7 +64,7 @@ namespace Penny_Helper
             StreamReader sr = new StreamReader(wc.OpenRead(My.MySettings.Default.MasterUrl));
             //read the path of the Master file which is the newest pennyhelper installer
             string server = sr.ReadLine();
-            string filelocation = Conversions.ToString(start.filelocation);
+            string filelocation = start.filelocation;
             string filename = "Penny.Helper.Installer.exe";
             string nonprofitname = start.nonprofitname;
             //Create a object with the current values
