@@ -12,7 +12,7 @@ namespace Penny_Helper
         private readonly string filename;
         private readonly string nonprofitname;
 
-        public Installer(ref string server, ref string filelocation, ref string filename, ref string nonprofitname)
+        public Installer(string server, string filelocation, string filename, string nonprofitname)
         {
             this.server = server;
             this.filelocation = filelocation;

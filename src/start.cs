@@ -64,13 +64,9 @@ namespace Penny_Helper
             StreamReader sr = new StreamReader(wc.OpenRead(My.MySettings.Default.MasterUrl));
             //read the path of the Master file which is the newest pennyhelper installer
             string server = sr.ReadLine();
-            string filelocation = start.filelocation;
-            string filename = "Penny.Helper.Installer.exe";
-            string nonprofitname = start.nonprofitname;
             //Create a object with the current values
-            Installer installer = new Installer(ref server, ref filelocation, ref filename, ref nonprofitname );
+            Installer installer = new Installer(server, filelocation, "Penny.Helper.Installer.exe", nonprofitname);
 
-            start.filelocation = filelocation;
             //Close the reader and webclient 
             sr.Close();
             wc.Dispose();

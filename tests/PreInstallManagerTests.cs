@@ -14,10 +14,9 @@ namespace Penny_Helper
         {
             string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
             string filename = "Penny.Helper.Installer.exe";
-            string server = StandInServer, nonprofitname = "n";
             File.WriteAllText(Path.Combine(folder, filename), "old");
 
-            new Installer(ref server, ref folder, ref filename, ref nonprofitname).CheckExists();
+            new Installer(StandInServer, folder, filename, "n").CheckExists();
 
             Assert.False(File.Exists(Path.Combine(folder, filename)));
         }
